@@ -11,7 +11,9 @@ namespace MelneDor
             // These must run before the first window is created; afterwards
             // SetCompatibleTextRenderingDefault throws.
             Application.SetCompatibleTextRenderingDefault(false);
+#if !NETFRAMEWORK
             Application.SetHighDpiMode(HighDpiMode.SystemAware);
+#endif
         }
     }
 }

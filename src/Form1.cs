@@ -64,7 +64,17 @@ namespace MelneDor
         private void tmrSendTimer_Tick(object sender, EventArgs e)
         {
             // Transmit the bytes
-            _serialPort.Write(_messageBytes, 0, _messageBytes.Length);
+            try
+            {
+                _serialPort.Write(_messageBytes, 0, _messageBytes.Length);
+            }
+            catch (Exception)
+            {
+                // The transmitter was unplugged or the port failed: stop sending.
+                CloseComport();
+                MessageBox.Show("Unable to write to the comport.  Please ensure that the transmitter is connected.", "Error writing to comport", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             // Toggles on each tick, so one full blink spans two sends.
             picBlink.BackColor = (picBlink.BackColor == Color.Green) ? SystemColors.Control : Color.Green;
         }

@@ -37,7 +37,9 @@ namespace MelneDor.Tests
 
         // Clicks the button and closes the message box that it shows (under Mono one of
         // Application.OpenForms); returns that box's caption, or null.
-        private static string Press(Form form, string button)
+        private static string Press(Form form, string button) => Closing(((Button)form.Controls[button]).PerformClick);
+
+        private static string Closing(Action action)
         {
             string caption = null;
             using System.Windows.Forms.Timer closer = new() { Interval = 100 };
@@ -48,7 +50,7 @@ namespace MelneDor.Tests
                 box?.Close();
             };
             closer.Start();
-            ((Button)form.Controls[button]).PerformClick();
+            action();
             return caption;
         }
 
@@ -136,6 +138,21 @@ namespace MelneDor.Tests
             Settings1.Default.Reload();
             using Form1 next = Open();
             Assert.Equal(farEnd.Port, next.Controls["cboComport"].Text);
+        }
+
+        [Fact]
+        public void LosingTheTransmitterWhileSendingStopsAndShowsTheError()
+        {
+            using Form1 form = Open();
+            using (FarEnd farEnd = new())
+            {
+                form.Controls["cboComport"].Text = farEnd.Port;
+                Assert.Null(Press(form, "cmdStart"));
+                Pump(300);
+            }
+
+            Assert.Equal("Error writing to comport", Closing(() => Pump(1000)));
+            Assert.Equal("Start", form.Controls["cmdStart"].Text);
         }
 
         [Fact]
